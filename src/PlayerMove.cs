@@ -27,7 +27,7 @@ public class PlayerMove : MonoBehaviour
     CamaraM CM;
     Animator ani;
     GameObject gameObject;
-    dar dar;
+    BehindGuard dar;
     HP h;
     SpriteRenderer sprite;
 
@@ -38,7 +38,7 @@ public class PlayerMove : MonoBehaviour
         movement2D = GetComponent<PlayerMove>();
         rigid2D = GetComponent<Rigidbody2D>();
         ani = GetComponent<Animator>();
-        dar = GetComponent<dar>();
+        dar = GetComponent<BehindGuard>();
         h = GetComponent<HP>();
         sprite = GetComponent<SpriteRenderer>();
     }
@@ -70,7 +70,7 @@ public class PlayerMove : MonoBehaviour
             if (GameObject.Find("Play1(Clone)"))
             {
 
-                // While dardepnce is set, dar blocks damage for 2 seconds.
+                // While the squirrel's guard is up (BehindGuard, M), the stomp does no damage.
                 if (!dar.dardepnce)
                 {
                     Debug.Log(rigid2D.position.y - gameObject.transform.position.y);
@@ -212,7 +212,7 @@ public class PlayerMove : MonoBehaviour
 
     IEnumerator Muzuk()
     {
-        // Ten 0.2-second steps give about 2 seconds of blinking, close to dar's 2-second window.
+        // Ten 0.2-second steps give about 2 seconds of blinking.
         for (int count = 0; count < 10; count++)
         {
             if (count % 2 == 0)

@@ -21,7 +21,7 @@ public class PlayerMove2 : MonoBehaviour
     public Transform pan;
     CamaraM CM;
     GameObject gameObject;
-    dar1 dar;
+    BackstepController dar;
     SpriteRenderer sprite;
     private float timer;
     private int waitingTime;
@@ -29,7 +29,7 @@ public class PlayerMove2 : MonoBehaviour
     {
         movement2D = GetComponent<PlayerMove2>();
         rigid2D = GetComponent<Rigidbody2D>();
-        dar = GetComponent<dar1>();
+        dar = GetComponent<BackstepController>();
         sprite = GetComponent<SpriteRenderer>();
     }
     private void Start()
@@ -69,7 +69,7 @@ public class PlayerMove2 : MonoBehaviour
         {
             if (GameObject.Find("Play2(Clone)"))
             {
-                // dar1's guard blocks damage for 2 seconds while set.
+                // While the squirrel's guard is up (BackstepController, Q), the stomp does no damage.
                 if (!dar.dardepnce1)
                 {
                     HP1 = HP1 - 20;

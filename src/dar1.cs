@@ -16,7 +16,7 @@ public class dar1 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // dar1 is the Player2 copy of dar and is read by PlayerMove2.
+        // dar1 is the Player2 copy of dar.
         if (dardepnce1)//플레이어2가 맞았을때 시간 카운트
         {
             timer += Time.deltaTime;

@@ -11,10 +11,10 @@ namespace TMPro
         // Custom text input validation function
         public override char Validate(ref string text, ref int pos, char ch)
         {
-            // Only ASCII 0 to 9 pass. Each one moves pos one step, and text is left unchanged
-            // here.
+            // Only ASCII 0 to 9 pass. Each one is added to text and moves pos one step.
             if (ch >= '0' && ch <= '9')
             {
+                text += ch;
                 pos += 1;
                 return ch;
             }
