@@ -69,10 +69,11 @@ public abstract class GameTest
     }
 
     /// <summary>
-    /// Puts one player 5 units above the other and lets it fall onto its head.
+    /// Once both have landed, puts one player 5 units above the other and lets it fall onto its head.
     /// </summary>
     protected static void Drop(GameObject top, GameObject bottom)
     {
+        Frames(60);
         top.transform.position = bottom.transform.position + Vector3.up * 5f;
         top.GetComponent<Rigidbody2D>().velocity = new Vector2(0f, 0f);
         Frames(50);
