@@ -136,9 +136,9 @@ namespace UnityEngine
                 float half = own == null ? 0f : own.size.y / 2f;
                 float bottom = body.position.y - half;
                 body.position += body.velocity * dt;
-                foreach (Collider2D ground in colliders.Where(c => !Moves(c) && own != null))
+                foreach (Collider2D ground in colliders.Where(c => !Moves(c)))
                 {
-                    if (body.velocity.y <= 0f && bottom >= ground.top - touch && body.position.y - half < ground.top
+                    if (own != null && body.velocity.y <= 0f && bottom >= ground.top - touch && body.position.y - half < ground.top
                         && Math.Abs(body.position.x - ground.transform.position.x) < (own.size.x + ground.size.x) / 2f)
                     {
                         body.position = new Vector2(body.position.x, ground.top + half);
