@@ -63,13 +63,15 @@ public static class Program
         foreach (GameObject go in Engine.Active())
         {
             string line = "  " + go.name + " " + go.transform.position;
-            if (go.GetComponent<Slider>() != null)
+            Slider slider = go.GetComponent<Slider>();
+            Camera camera = go.GetComponent<Camera>();
+            if (slider != null)
             {
-                line += " value " + go.GetComponent<Slider>().value.ToString("0.##");
+                line += " value " + slider.value.ToString("0.##");
             }
-            if (go.GetComponent<Camera>() != null)
+            if (camera != null)
             {
-                line += " size " + go.GetComponent<Camera>().orthographicSize.ToString("0.##");
+                line += " size " + camera.orthographicSize.ToString("0.##");
             }
             Console.WriteLine(line);
         }

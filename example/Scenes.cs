@@ -49,10 +49,12 @@ public static class Scenes
         if (target == null)
         {
             Console.Error.WriteLine("no active object " + name);
+            return;
         }
-        else if (target.GetComponent<SceneLoadBtn>() != null)
+        SceneLoadBtn button = target.GetComponent<SceneLoadBtn>();
+        if (button != null)
         {
-            target.GetComponent<SceneLoadBtn>().StartClick("Play");
+            button.StartClick("Play");
             Engine.Frame();
         }
         else

@@ -141,11 +141,11 @@ namespace UnityEngine
             return default;
         }
 
-        public void SendMessage(string methodName)
+        public void SendMessage(string methodName, object value = null)
         {
             foreach (Component component in components.ToArray())
             {
-                Engine.Send(component, methodName, null);
+                Engine.Send(component, methodName, value);
             }
         }
 

@@ -182,11 +182,7 @@ namespace UnityEngine
         {
             if (self && other)
             {
-                Collision2D collision = new Collision2D { gameObject = other.gameObject };
-                foreach (MonoBehaviour behaviour in self.gameObject.components.OfType<MonoBehaviour>().ToList())
-                {
-                    Engine.Send(behaviour, "OnCollisionEnter2D", collision);
-                }
+                self.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = other.gameObject });
             }
         }
     }
