@@ -4,8 +4,8 @@ using UnityEngine.SceneManagement;
 public class BackgroundMusic : MonoBehaviour
 {
     /// <summary>
-    /// Static, so it counts started copies across scene loads. At 2, whichever copy updates first
-    /// destroys itself and resets the count.
+    /// Static, so it counts live copies across scene loads. At 2, whichever copy updates first
+    /// destroys itself and leaves the count at 1.
     /// </summary>
     static int num;
     // Start is called before the first frame update
@@ -20,12 +20,13 @@ public class BackgroundMusic : MonoBehaviour
     {
         if(num == 2)
         {
-            num = 0;
+            num--;
             Destroy(this.gameObject);
         }
         // The music object never survives into the "Play" scene.
         if (SceneManager.GetActiveScene().name == "Play")
         {
+            num--;
             Destroy(this.gameObject);
         }
     }

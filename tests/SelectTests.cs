@@ -46,12 +46,18 @@ public class SelectTests : GameTest
     {
         Scenes.Start();
         Engine.Frame();
-        SceneManager.LoadScene("Select");
-        Frames(3);
-        Assert.Equal(1, Count("Music"));
+        for (int load = 0; load < 2; load++)
+        {
+            SceneManager.LoadScene("Select");
+            Frames(3);
+            Assert.Equal(1, Count("Music"));
+        }
 
         Scenes.Click("Start");
         Engine.Frame();
         Assert.Equal(0, Count("Music"));
+        SceneManager.LoadScene("Select");
+        Frames(3);
+        Assert.Equal(1, Count("Music"));
     }
 }
