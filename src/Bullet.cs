@@ -9,7 +9,7 @@ public class Bullet : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Invoke("", 2f);
+        Destroy(gameObject, 2f);
     }
     void Update()
     {

@@ -9,7 +9,7 @@ public class Bullet2 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Invoke("", 2f);
+        Destroy(gameObject, 2f);
     }
 
     // Update is called once per frame

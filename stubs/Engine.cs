@@ -114,6 +114,10 @@ namespace UnityEngine
                     }
                 }
             }
+            foreach (GameObject due in objects.Where(o => elapsed + 1e-5 >= o.destroyAt).ToArray())
+            {
+                Object.Destroy(due);
+            }
             objects.RemoveAll(o => o.destroyed);
             if (pendingScene != null)
             {

@@ -70,6 +70,14 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>
+        /// Destroys the game object once the given seconds of scaled time have passed.
+        /// </summary>
+        public static void Destroy(Object obj, float t)
+        {
+            ((GameObject)obj).destroyAt = Engine.elapsed + t;
+        }
+
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? ((Component)target).gameObject;
@@ -86,6 +94,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool kept;
+        internal double destroyAt = double.MaxValue;
 
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
