@@ -45,6 +45,8 @@ public class Pig : MonoBehaviour
             ani.SetBool("AngWalk", false);
             ani.SetBool("Ang", false);
             timer = 0;
+            PlayerMove.speed=9;
+            pspeed.jumpForce=14;
         }
 
         if (Input.GetKey(KeyCode.LeftArrow))
@@ -82,8 +84,8 @@ public class Pig : MonoBehaviour
         }
 
 
-        // Holding M during anger does not restart the timer. The boosted 12 and 18 remain after
-        // anger ends, until the left arrow is pressed while calm.
+        // Holding M during anger does not restart the timer. The boosted 12 and 18 go back to 9
+        // and 14 when anger ends.
         if (Input.GetKey(KeyCode.M))
         {
             ani.SetBool("Ang", true);

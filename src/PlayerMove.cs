@@ -88,11 +88,9 @@ public class PlayerMove : MonoBehaviour
                         cnt = cnt + 1;
                         if (life == 0)
                         {
-                            // Loading GameOver at once means the new scene runs at timeScale 0.1,
-                            // and the TimeSlow Invoke is lost when this object is destroyed.
+                            // GameOver loads through TimeSlow, which restores normal time first.
                             Time.timeScale = 0.1f;
                             Invoke("TimeSlow", 0.5f);
-                            SceneManager.LoadScene("GameOver");
                         }
                         else switch (cnt)
                             {

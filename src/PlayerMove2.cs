@@ -81,14 +81,13 @@ public class PlayerMove2 : MonoBehaviour
                     {
                         life2 = life2 - 1;
                         cnt = cnt + 1;
-                        // Time is slowed on every life lost, and the scene loads straight away
-                        // while still slowed.
+                        // Time is slowed on every life lost; a next round loads straight away,
+                        // and its countdown sets the time again.
                         Time.timeScale = 0.1f;
                         if (life2 == 0)
                         {
                             Time.timeScale = 0.1f;
                             Invoke("TimeSlow", 0.5f);
-                            SceneManager.LoadScene("GameOver");
                         }
                         else switch (cnt)
                             {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class PowerTests : GameTest
@@ -23,10 +24,6 @@ public class PowerTests : GameTest
         Assert.False(p1.GetComponent<Animator>().GetBool("Ang"));
         Assert.Equal(7, PlayerMove2.speed);
         Assert.Equal(18, p2.GetComponent<PlayerMove2>().jum);
-
-        // Player 1's boost stays until the left arrow is pressed while calm.
-        Assert.Equal(12, PlayerMove.speed);
-        Engine.Frame(KeyCode.LeftArrow);
         Assert.Equal(9, PlayerMove.speed);
         Assert.Equal(14f, p1.GetComponent<PlayerMove>().jumpForce);
     }
@@ -97,8 +94,10 @@ public class PowerTests : GameTest
         return shot;
     }
 
-    [Fact]
-    public void SquirrelGuardKeepsOffAStompsDamage()
+    /// <summary>
+    /// A round between the two squirrels, "Play1" and "Play2", past its countdown.
+    /// </summary>
+    static void SquirrelRound()
     {
         Play("Rab1", "Rab2");
         GameObject squirrel1 = Scenes.Body("Play1", "Player1", Scenes.Player1Layer);
@@ -110,6 +109,12 @@ public class PowerTests : GameTest
         GameObject.Find("Spawn1").GetComponent<respown>().charPrefabs = new[] { squirrel1, squirrel1 };
         GameObject.Find("Spawn2").GetComponent<respown2>().charPrefabs = new[] { squirrel2, squirrel2 };
         Frames(182);
+    }
+
+    [Fact]
+    public void SquirrelGuardKeepsOffAStompsDamage()
+    {
+        SquirrelRound();
         GameObject p1 = GameObject.Find("Play1(Clone)");
         GameObject p2 = GameObject.Find("Play2(Clone)");
 
@@ -124,5 +129,33 @@ public class PowerTests : GameTest
         Drop(p1, p2);
         Assert.Equal(80, p1.GetComponent<PlayerMove>().HP);
         Assert.Equal(80, p2.GetComponent<PlayerMove2>().HP1);
+    }
+
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void SquirrelsLastLifeSlowsThenGameOverAtNormalTime(bool player1Loses)
+    {
+        PlayerMove.life = 1;
+        PlayerMove2.life2 = 1;
+        SquirrelRound();
+        GameObject p1 = GameObject.Find("Play1(Clone)");
+        GameObject p2 = GameObject.Find("Play2(Clone)");
+        p1.GetComponent<PlayerMove>().HP = 20;
+        p2.GetComponent<PlayerMove2>().HP1 = 20;
+        if (player1Loses)
+        {
+            Drop(p2, p1);
+        }
+        else
+        {
+            Drop(p1, p2);
+        }
+        Assert.Equal(0.1f, Time.timeScale);
+        Assert.Equal("Play", SceneManager.GetActiveScene().name);
+
+        Frames(310);
+        Assert.Equal("GameOver", SceneManager.GetActiveScene().name);
+        Assert.Equal(1f, Time.timeScale);
     }
 }
