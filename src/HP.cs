@@ -6,12 +6,11 @@ public class HP : MonoBehaviour
     private float curHP = 100f;
     [SerializeField]
     private Slider hpbar;
-    private float imsi;
 
     // Start is called before the first frame update
     void Start()
     {
-        hpbar.value = ((float)curHP / (float)maxHp);
+        hpbar.value = curHP / maxHp;
     }
     /// <summary>
     /// Each call takes 20, so the bar reaches 0 after five hits.
@@ -19,9 +18,8 @@ public class HP : MonoBehaviour
     public void HandleHp()
     {
         curHP -= 20f;
-        imsi = ((float)curHP / (float)maxHp);
-        hpbar.value = ((float)curHP / (float)maxHp);
+        hpbar.value = curHP / maxHp;
         // The bar already matches the target, so this makes no difference.
-        hpbar.value = Mathf.Lerp(hpbar.value, ((float)curHP / (float)maxHp), Time.deltaTime * 10f);
+        hpbar.value = Mathf.Lerp(hpbar.value, curHP / maxHp, Time.deltaTime * 10f);
     }
 }

@@ -7,19 +7,17 @@ public class Hp2 : MonoBehaviour
     private float curHP = 100f;
     [SerializeField]
     private Slider hpbar1;
-    private float imsi;
     // Start is called before the first frame update
     void Start()
     {
-        hpbar1.value = ((float)curHP / (float)maxHp);
+        hpbar1.value = curHP / maxHp;
     }
     public void HandleHp1()
     {
         curHP -= 20;
         // Each hit takes 20 of 100, so the bar goes 1.0, 0.8, and so on down to 0 after five hits.
-        imsi = ((float)curHP / (float)maxHp);
-        hpbar1.value = ((float)curHP / (float)maxHp);
+        hpbar1.value = curHP / maxHp;
         // The value already equals the target, so this Lerp leaves it unchanged.
-        hpbar1.value = Mathf.Lerp(hpbar1.value, ((float)curHP / (float)maxHp), Time.deltaTime * 10f);
+        hpbar1.value = Mathf.Lerp(hpbar1.value, curHP / maxHp, Time.deltaTime * 10f);
     }
 }
