@@ -26,7 +26,7 @@ public class PlayerMove : MonoBehaviour
     Rigidbody2D rigid2D;
     CamaraM CM;
     Animator ani;
-    GameObject gameObject;
+    GameObject opponent;
     BehindGuard dar;
     HP h;
     SpriteRenderer sprite;
@@ -53,9 +53,9 @@ public class PlayerMove : MonoBehaviour
             
             jumpnum = 2;
         }
-        gameObject = GameObject.FindWithTag("Player2");
+        opponent = GameObject.FindWithTag("Player2");
         // Player 1 lands a stomp only when it is more than 2.0 units above Player 2.
-        if (collision.gameObject.tag == "Player2" && rigid2D.position.y > gameObject.transform.position.y && (rigid2D.position.y - gameObject.transform.position.y) > 2.0f)
+        if (collision.gameObject.tag == "Player2" && rigid2D.position.y > opponent.transform.position.y && (rigid2D.position.y - opponent.transform.position.y) > 2.0f)
         {//서로 충돌했을때 상대방의 위치 플레이어2(상대방)의 y값보다 플레이어1의 y값이 높고 플레이어1와 플레이어2의 y값 차이가 2.0 초과할때
             Debug.Log("P1플레이어가 피격했습니다.");
             // CM is set in Start, so a collision before Start would throw here.
@@ -65,7 +65,7 @@ public class PlayerMove : MonoBehaviour
             transform.Translate(Vector3.up * Time.deltaTime * 20);
         }
         // Player 1 takes damage when it is more than 1.6 units below Player 2.
-        if (collision.gameObject.tag == "Player2" && rigid2D.position.y < gameObject.transform.position.y && (rigid2D.position.y - gameObject.transform.position.y) < -1.6f)
+        if (collision.gameObject.tag == "Player2" && rigid2D.position.y < opponent.transform.position.y && (rigid2D.position.y - opponent.transform.position.y) < -1.6f)
         {
             if (GameObject.Find("Play1(Clone)"))
             {
@@ -73,7 +73,7 @@ public class PlayerMove : MonoBehaviour
                 // While the squirrel's guard is up (BehindGuard, M), the stomp does no damage.
                 if (!dar.dardepnce)
                 {
-                    Debug.Log(rigid2D.position.y - gameObject.transform.position.y);
+                    Debug.Log(rigid2D.position.y - opponent.transform.position.y);
                     CM.waveCam(0.6f);
                     Debug.Log("P2플레이어에게 피격당했습니다.");
                     HP -= 20;
@@ -112,7 +112,7 @@ public class PlayerMove : MonoBehaviour
             }
             else 
             {
-                Debug.Log(rigid2D.position.y - gameObject.transform.position.y);
+                Debug.Log(rigid2D.position.y - opponent.transform.position.y);
                 CM.waveCam(0.6f);
                 Debug.Log("P2플레이어에게 피격당했습니다.");
                 HP -= 20;

@@ -20,7 +20,7 @@ public class PlayerMove2 : MonoBehaviour
     Rigidbody2D rigid2D;
     public Transform pan;
     CamaraM CM;
-    GameObject gameObject;
+    GameObject opponent;
     BackstepController dar;
     SpriteRenderer sprite;
     private float timer;
@@ -48,13 +48,13 @@ public class PlayerMove2 : MonoBehaviour
             
             jumpnum = 2;
         }
-        gameObject = GameObject.FindWithTag("Player1");
+        opponent = GameObject.FindWithTag("Player1");
         // Player 2 stomps when it is more than 2.0 units above Player 1, and is pushed away from
         // Player 1's side.
-        if (collision.gameObject.tag == "Player1" && rigid2D.position.y > gameObject.transform.position.y && rigid2D.position.y > gameObject.transform.position.y && (rigid2D.position.y - gameObject.transform.position.y) > 2.0f)
+        if (collision.gameObject.tag == "Player1" && rigid2D.position.y > opponent.transform.position.y && (rigid2D.position.y - opponent.transform.position.y) > 2.0f)
         {//서로 충돌했을때 상대방의 위치 플레이어1(상대방)의 y값보다 플레이어2의 y값이 높고 플레이어2와 플레이어1의 y값 차이가 2.0 초과할때
             Debug.Log("P2플레이어가 피격했습니다.");
-            if (rigid2D.position.x > gameObject.transform.position.x)
+            if (rigid2D.position.x > opponent.transform.position.x)
             {
                 transform.Translate(Vector3.right * Time.deltaTime * 400);
             }
@@ -65,7 +65,7 @@ public class PlayerMove2 : MonoBehaviour
             transform.Translate(Vector3.up * Time.deltaTime * 20);
         }
         // Player 2 is hit when it is more than 1.6 units below Player 1.
-        if (collision.gameObject.tag == "Player1" && rigid2D.position.y < gameObject.transform.position.y && rigid2D.position.y < gameObject.transform.position.y && (rigid2D.position.y - gameObject.transform.position.y) < -1.6f)
+        if (collision.gameObject.tag == "Player1" && rigid2D.position.y < opponent.transform.position.y && (rigid2D.position.y - opponent.transform.position.y) < -1.6f)
         {
             if (GameObject.Find("Play2(Clone)"))
             {
@@ -75,7 +75,7 @@ public class PlayerMove2 : MonoBehaviour
                     HP1 = HP1 - 20;
                     GameObject.Find("Canvas").GetComponent<Hp2>().HandleHp1();
                     Debug.Log("P1플레이어에게 피격당했습니다.");
-                    Debug.Log(rigid2D.position.y - gameObject.transform.position.y);
+                    Debug.Log(rigid2D.position.y - opponent.transform.position.y);
                     StartCoroutine(Muzuk());
                     if (HP1 == 0)
                     {
@@ -112,7 +112,7 @@ public class PlayerMove2 : MonoBehaviour
                 HP1 = HP1 - 20;
                 GameObject.Find("Canvas").GetComponent<Hp2>().HandleHp1();
                 Debug.Log("P1플레이어에게 피격당했습니다.");
-                Debug.Log(rigid2D.position.y - gameObject.transform.position.y);
+                Debug.Log(rigid2D.position.y - opponent.transform.position.y);
                 StartCoroutine(Muzuk());
                 if (HP1 == 0)
                 {
