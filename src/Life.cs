@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class Life : MonoBehaviour
 {
-    int Php;
-    int Php2;
     public GameObject H1;
     public GameObject H2;
     public GameObject H3;//플레이어2의 라이프
@@ -15,13 +13,9 @@ public class Life : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Reads the static life counts, which survive scene loads.
-        Php = PlayerMove.life;
-        Php2 = PlayerMove2.life2;
-
         // Each case hides every icon at or above the lost count, so skipping a value still leaves
-        // the display right.
-        switch (Php2)
+        // the display right. The static life counts survive scene loads.
+        switch (PlayerMove2.life2)
         {
             // At life 2 one icon is gone; 3 lives leaves all three shown.
             case 2:
@@ -38,7 +32,7 @@ public class Life : MonoBehaviour
                 break;
         }
         // Player 1 uses H4 to H6 and player 2 uses H1 to H3.
-        switch (Php)
+        switch (PlayerMove.life)
         {
             case 2:
                 H4.gameObject.SetActive(false);

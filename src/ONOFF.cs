@@ -11,21 +11,15 @@ public class ONOFF : MonoBehaviour
     public GameObject P1Win;
     public GameObject P2Win;
 
-    int Php;
-    int Php2;
-
     void Start()
     {
-        // The static lives from the last round decide the winner banner.
-        Php = PlayerMove.life;
-        Php2 = PlayerMove2.life2;
-
-        // Player 1 is checked first, so if both are at 0, player 2 is shown as the winner.
-        if (Php == 0)//플레이어1의 라이프가 0일때 P2Win 활성화
+        // The static lives from the last round decide the winner banner. Player 1 is checked
+        // first, so if both are at 0, player 2 is shown as the winner.
+        if (PlayerMove.life == 0)//플레이어1의 라이프가 0일때 P2Win 활성화
         {
             P2Win.gameObject.SetActive(true);
         }
-        else if (Php2 == 0)//플레이어2의 라이프가 0일때 P1Win 활성화
+        else if (PlayerMove2.life2 == 0)//플레이어2의 라이프가 0일때 P1Win 활성화
         {
             P1Win.gameObject.SetActive(true);
         }
