@@ -44,6 +44,14 @@ namespace UnityEngine
         }
 
         /// <summary>
+        /// Whether the given scaled time has come, allowing for float steps.
+        /// </summary>
+        static bool Due(double time)
+        {
+            return elapsed + 1e-5 >= time;
+        }
+
+        /// <summary>
         /// An empty world, with time and input as at start.
         /// </summary>
         public static void Reset()
@@ -101,7 +109,7 @@ namespace UnityEngine
                 {
                     routines.Remove(routine);
                 }
-                else if (frame >= routine.after && elapsed + 1e-5 >= routine.due)
+                else if (frame >= routine.after && Due(routine.due))
                 {
                     if (routine.body == null)
                     {
@@ -114,7 +122,7 @@ namespace UnityEngine
                     }
                 }
             }
-            foreach (GameObject due in objects.Where(o => elapsed + 1e-5 >= o.destroyAt).ToArray())
+            foreach (GameObject due in objects.Where(o => Due(o.destroyAt)).ToArray())
             {
                 Object.Destroy(due);
             }
